@@ -6,15 +6,6 @@ public class TileTests : Scene {
 	static MovingController Player { get { return Find<PlayerController>("player"); } }
 	static readonly MovingController.DIRECTION Right = MovingController.DIRECTION.RIGHT, Left = MovingController.DIRECTION.LEFT;
 
-	//	a carpet standing on a tile, carried by its own MovingController
-	protected static MovingController Carpet(float x, float y, bool keepsWater) {
-		GameObject carpet = Level.Piece("Untagged", x, y, true, true);
-		MovingController clr = Add<MovingController>(carpet);
-		Add<Test1>(carpet);
-		if (keepsWater) Add<Carpet>(carpet).clr = clr;
-		return clr;
-	}
-
 	[Fact]
 	public void APieceRidesACarpetThatTurnsOffTheWaterUnderIt() {
 		Level level = new Level("1 2", "#P.~...#");
@@ -69,25 +60,6 @@ public class TileTests : Scene {
 		Assert.Equal(At(1, -1), ball.transform.position);
 		Assert.Equal(1, sprite.transform.localScale.y);
 		Assert.Contains("spring", MasterAudio.playing);
-	}
-
-	//	an arrow of a colour facing the way of angle z, its clips on a child
-	protected static OnDirect Arrow(float x, float y, float z, OnDirect.DIRIECT_TYPE color) {
-		GameObject arrow = Level.Piece("arrow", x, y, true, false);
-		arrow.transform.localEulerAngles = new Vector3(0, 0, z);
-		GameObject sprite = new GameObject("sprite");
-		sprite.transform.parent = arrow.transform;
-		Add<tk2dSprite>(sprite);
-		OnDirect direct = Add<OnDirect>(arrow);
-		direct.anim = Add<tk2dSpriteAnimator>(sprite);
-		direct.color = color;
-		direct.index = 1;
-		return direct;
-	}
-	protected static GameObject Switch(float x, float y) {
-		GameObject floor = Level.Piece("switch", x, y, true, false);
-		Add<GameSwitch>(floor).spr = Add<tk2dSprite>(floor);
-		return floor;
 	}
 
 	[Fact]
@@ -166,13 +138,6 @@ public class TileTests : Scene {
 		Assert.Equal("gai1", trap.spriteName);
 		Run(3);
 		Assert.Equal("gai", trap.spriteName);
-	}
-
-	//	a self-moving piece with a trigger collider
-	protected static T Mover<T>(string tag, float x, float y, MovingController.DIRECTION start) where T : AutoMoving, new() {
-		T mover = Add<T>(Level.Piece(tag, x, y, true, true));
-		mover.startDirect = start;
-		return mover;
 	}
 
 	[Fact]
