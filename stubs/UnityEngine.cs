@@ -226,7 +226,7 @@ namespace UnityEngine {
 
 	//	the host's part: runs one frame of 0.02 s
 	public static class Engine {
-		public class Invocation {
+		internal class Invocation {
 			public MonoBehaviour script;
 			public string method;
 			public float at, rate;
