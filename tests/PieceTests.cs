@@ -3,7 +3,6 @@ using Xunit;
 
 //	jobs 3 to 11: the player and the pieces it moves
 public class PieceTests : Scene {
-	static MovingController Player { get { return Find<PlayerController>("player"); } }
 
 	[Fact]
 	public void ArrowKeysSlideThePlayerToAWholeCellBeforeAWall() {

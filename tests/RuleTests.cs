@@ -3,7 +3,6 @@ using Xunit;
 
 //	the rules, branches and error paths that the jobs rest on
 public class RuleTests : Scene {
-	static MovingController Player { get { return Find<PlayerController>("player"); } }
 
 	[Fact]
 	public void ANewDirectionIsIgnoredWhileMovingOrDead() {

@@ -26,6 +26,7 @@ public class Scene {
 	protected static T Find<T>(string tag) where T : Component {
 		return Engine.objects.Where(g => g.tag == tag).Select(g => g.GetComponent<T>()).First();
 	}
+	protected static MovingController Player { get { return Find<PlayerController>("player"); } }
 	protected static Vector3 At(float x, float y) { return new Vector3(x, y, 0); }
 	protected int Count(string text) { return log.ToString().Split('\n').Count(l => l.Contains(text)); }
 

@@ -3,7 +3,6 @@ using Xunit;
 
 //	jobs 12 to 23: the tiles and the pieces that move by themselves
 public class TileTests : Scene {
-	static MovingController Player { get { return Find<PlayerController>("player"); } }
 	static readonly MovingController.DIRECTION Right = MovingController.DIRECTION.RIGHT, Left = MovingController.DIRECTION.LEFT;
 
 	[Fact]
