@@ -242,9 +242,10 @@ namespace UnityEngine {
 			EachScript(s => !s.started, s => { s.started = true; Call(s, "Start"); });
 			EachScript(s => s.started, s => Call(s, "Update"));
 			foreach (Invocation i in invokes.ToList()) {
-				if (i.at > Time.time + 0.001f || !invokes.Contains(i)) continue;
+				if (i.script == null) invokes.Remove(i);
+				if (i.script == null || i.at > Time.time + 0.001f) continue;
 				if (i.rate > 0) i.at += i.rate; else invokes.Remove(i);
-				if (i.script != null) Call(i.script, i.method);
+				Call(i.script, i.method);
 			}
 			Physics();
 			EachScript(s => true, s => Call(s, "OnGUI"));
