@@ -3,7 +3,7 @@ using PathologicalGames;
 public class AutoRecycle : MonoBehaviour {
 
 	public float time;
-	void Start(){
+	void OnEnable(){
 		Invoke("Recycle", time);
 	}
 	void Recycle(){

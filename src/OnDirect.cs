@@ -28,6 +28,7 @@ public class OnDirect : MonoBehaviour {
 
     public void Init(DIRIECT_TYPE color)
     {
+        this.color = color;
         spr = anim.GetComponent<tk2dSprite>();
         switch (color)
         {

@@ -98,12 +98,15 @@ public class AppTests : Scene {
 	public void PooledEffectsGoBackToThePoolAfterTheirTime() {
 		new Level("1 2", "#");
 		Transform effect = PoolManager.Pools["Game"].Spawn("CoinPickup");
+		PoolManager.Pools["Game"].Despawn(effect);
 		Add<AutoRecycle>(effect.gameObject).time = 1;
-		Run(0.9f);
-		Assert.True(effect.gameObject.activeInHierarchy);
-		Run(0.2f);
-		Assert.False(effect.gameObject.activeInHierarchy);
-		Assert.Same(effect, PoolManager.Pools["Game"].Spawn("CoinPickup"));
+		for (int i = 0; i < 2; i++) {
+			Assert.Same(effect, PoolManager.Pools["Game"].Spawn("CoinPickup"));
+			Run(0.9f);
+			Assert.True(effect.gameObject.activeInHierarchy);
+			Run(0.2f);
+			Assert.False(effect.gameObject.activeInHierarchy);
+		}
 	}
 
 	[Fact]

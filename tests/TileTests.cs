@@ -65,6 +65,8 @@ public class TileTests : Scene {
 	public void ArrowsStopMoversAlongTheirFacingUntilASwitchOfTheirColourTurnsThemOff() {
 		Level level = new Level("1 2", "#..P...#");
 		OnDirect arrow = Arrow(5, 0, -90, OnDirect.DIRIECT_TYPE.RED);
+		OnDirect spawned = Arrow(5, 3, 0, OnDirect.DIRIECT_TYPE.RED);
+		spawned.Init(OnDirect.DIRIECT_TYPE.GREEN);
 		GameObject floor = Switch(2, 0);
 		ControlSwitch control = Add<ControlSwitch>(floor);
 		control.actionType = ControlSwitch.ACTION_TYPE.DEACTIVE;
@@ -75,6 +77,8 @@ public class TileTests : Scene {
 		level.Play('R');
 		Assert.Equal(At(6, 0), Player.transform.position);
 		Assert.False(arrow.GetComponent<Collider2D>().enabled);
+		Assert.True(spawned.GetComponent<Collider2D>().enabled);
+		Assert.Equal(Color.green, spawned.anim.GetComponent<tk2dSprite>().color);
 		Assert.Contains("button", MasterAudio.playing);
 	}
 
