@@ -40,11 +40,11 @@ public class AnnimationControl : MonoBehaviour {
 			if(!anim.IsPlaying(move+"Right")){
 				anim.Play(move+"Right");
 			}
-		}else if(rigid.velocity.y > (float)0.0){
+		}else if(rigid.velocity.y > 0){
 			if(!anim.IsPlaying(move+"Up")){
 				anim.Play(move+"Up");
 			}
-		}else if(rigid.velocity.y < (float)0.0){
+		}else if(rigid.velocity.y < 0){
 			
 			if(!anim.IsPlaying(move+"Down")){
 				anim.Play(move+"Down");
