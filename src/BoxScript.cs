@@ -10,7 +10,7 @@ public class BoxScript : MovingController {
 	/// <summary>
 	/// The player's controller while touching the box, so stopping the box also stops the player.
 	/// </summary>
-	MovingController aObj;
+	MovingController player;
 	
 	//hit something
 	void OnCollisionEnter2D(Collision2D coll){
@@ -29,7 +29,7 @@ public class BoxScript : MovingController {
 		}
 		else if (coll.transform.tag == "player"){
 			//	box change direction when player touch
-			aObj = PlayerController.instance.GetComponent<MovingController>();
+			player = PlayerController.instance.GetComponent<MovingController>();
 			// The box takes the player's direction. Each redirect replays the "rock" sound through
 			// ChangeDirection.
 			ChangeDirection(PlayerController.instance.direct);
@@ -57,7 +57,7 @@ public class BoxScript : MovingController {
 		// Cleared on leaving the player, so only a player still pressing is stopped along with the
 		// box.
 		if(coll.transform.tag == "player"){
-			aObj = null;
+			player = null;
 		}
 	}
 	
@@ -66,8 +66,8 @@ public class BoxScript : MovingController {
 		base.Stop();
 		
 		//	also stop between  box related player
-		if(aObj != null){
-			aObj.Stop();
+		if(player != null){
+			player.Stop();
 		}
 		AudioManager.instance.StopSound("rock");
 	}

@@ -39,16 +39,16 @@ public class WindMaker : MonoBehaviour {
         {
             if (listTrigger[i] != null)
             {
-                float tmp = 0;
+                float dist = 0;
                 if (direct == MovingController.DIRECTION.LEFT || direct == MovingController.DIRECTION.RIGHT)
-                    tmp = Mathf.Abs(listTrigger[i].position.x - transform.position.x) - 0.5f;
+                    dist = Mathf.Abs(listTrigger[i].position.x - transform.position.x) - 0.5f;
                 else
-                    tmp = Mathf.Abs(listTrigger[i].position.y - transform.position.y) - 0.5f;
+                    dist = Mathf.Abs(listTrigger[i].position.y - transform.position.y) - 0.5f;
                 // The gust is cut to the nearest obstacle along its axis, less half a unit: an
                 // obstacle 3 units away gives a length of 2.5.
-                if (minDist > tmp)
+                if (minDist > dist)
                 {
-                    minDist = tmp;
+                    minDist = dist;
                     wind.localScale = new Vector3(minDist, 0.2f, 1f);
                 }
                 isObstacle = true;
@@ -72,12 +72,12 @@ public class WindMaker : MonoBehaviour {
 
     public void OnTriggerEnter2D(Collider2D other)
     {
-        MovingController other1 = other.GetComponent<MovingController>();
-        if (other1 != null)
+        MovingController mover = other.GetComponent<MovingController>();
+        if (mover != null)
         {
             // Carpets and boxes are not redirected on entry, though boxes still block the gust.
             if(other.tag != "carpet" && other.tag != "box")
-            other1.ForceChangeDirection(direct);
+            mover.ForceChangeDirection(direct);
         }
         if (other.tag == "Untagged" || other.tag == "destructable"|| other.tag == "box")
         {
@@ -87,20 +87,20 @@ public class WindMaker : MonoBehaviour {
     }
     public void OnTriggerStay2D(Collider2D other)
     {
-        MovingController other1 = other.GetComponent<MovingController>();
-        if (other1 != null)
+        MovingController mover = other.GetComponent<MovingController>();
+        if (mover != null)
         {
             // While inside, only a piece moving straight against the wind is turned around.
-            if (other.tag != "carpet" && other1.state == MovingController.STATE.MOVE)
+            if (other.tag != "carpet" && mover.state == MovingController.STATE.MOVE)
             {
-                if(direct == MovingController.DIRECTION.UP && other1.direct == MovingController.DIRECTION.DOWN)
-                    other1.ForceChangeDirection(direct);
-                else if (direct == MovingController.DIRECTION.DOWN && other1.direct == MovingController.DIRECTION.UP)
-                    other1.ForceChangeDirection(direct);
-                else if (direct == MovingController.DIRECTION.LEFT && other1.direct == MovingController.DIRECTION.RIGHT)
-                    other1.ForceChangeDirection(direct);
-                else if (direct == MovingController.DIRECTION.RIGHT && other1.direct == MovingController.DIRECTION.LEFT)
-                    other1.ForceChangeDirection(direct);
+                if(direct == MovingController.DIRECTION.UP && mover.direct == MovingController.DIRECTION.DOWN)
+                    mover.ForceChangeDirection(direct);
+                else if (direct == MovingController.DIRECTION.DOWN && mover.direct == MovingController.DIRECTION.UP)
+                    mover.ForceChangeDirection(direct);
+                else if (direct == MovingController.DIRECTION.LEFT && mover.direct == MovingController.DIRECTION.RIGHT)
+                    mover.ForceChangeDirection(direct);
+                else if (direct == MovingController.DIRECTION.RIGHT && mover.direct == MovingController.DIRECTION.LEFT)
+                    mover.ForceChangeDirection(direct);
             }
         }
         
