@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-//	jobs 1, 2 and 24 to 30: screens, level ends, sound, ads, effects and the demos
+//	screens, level ends, sound, ads, effects and the demos
 public class AppTests : Scene {
 	[Fact]
 	public void SplashHidesTheBarAndLoadsTheMenuKeepingTheKeptObjects() {

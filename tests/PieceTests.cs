@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-//	jobs 3 to 11: the player and the pieces it moves
+//	the player and the pieces it moves
 public class PieceTests : Scene {
 
 	[Fact]

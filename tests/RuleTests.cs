@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-//	the rules, branches and error paths that the jobs rest on
+//	the rules, branches and error paths that the game rests on
 public class RuleTests : Scene {
 
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-//	jobs 12 to 23: the tiles and the pieces that move by themselves
+//	the tiles and the pieces that move by themselves
 public class TileTests : Scene {
 	static readonly MovingController.DIRECTION Right = MovingController.DIRECTION.RIGHT, Left = MovingController.DIRECTION.LEFT;
 
